@@ -1,0 +1,37 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class pinchscale : MonoBehaviour
+{
+	public float initialFingersDistance;
+	public Vector3 initialScale;
+	public virtual void Update()
+	{
+		var i1 = 0;
+		foreach (var touch in Input.touches)
+		{
+			++i1;
+			// Only the second touch is used, so the baseline is taken when the second finger
+			// lands.
+			if (i1 == 2)
+			{
+				if (touch.phase == TouchPhase.Began)
+				{
+					initialFingersDistance = Vector2.Distance(Input.touches[0].position, Input.touches[1].position);
+					initialScale = transform.localScale;
+				}
+				else
+				{
+					var currentFingersDistance = Vector2.Distance(Input.touches[0].position, Input.touches[1].position);
+					// Example: 100 px at start, 150 px now, gives 1.5 times the starting scale.
+					var scaleFactor = currentFingersDistance/initialFingersDistance;
+					transform.localScale = initialScale*scaleFactor;
+				}
+			}
+		}
+	}
+	public virtual void Main()
+	{
+	}
+}
