@@ -82,10 +82,22 @@ public class SceneTests
 		Assert.Contains(shown, lines[^1]);
 	}
 
+	// The device's files may be read-only (only a user who is not root sees the difference).
+	[Fact]
+	public void AReadOnlyImageIsShown()
+	{
+		string file = Path.GetTempFileName();
+		File.Copy("images/photo.png", file, true);
+		File.SetUnixFileMode(file, UnixFileMode.UserRead | UnixFileMode.GroupRead | UnixFileMode.OtherRead);
+		string[] lines = Run("gallery", file);
+		File.Delete(file);
+		Assert.Contains("CanvasImageLoad/ImageView 32x24 |", lines[^1]);
+	}
+
 	[Theory]
 	[InlineData("camera", "", "Texture does not exist.")]
 	[InlineData("camera crop", "images/tiny.png", "Texture is too short.")]
-	[InlineData("gallery crop", "images/missing.png", "Texture is too short.")]
+	[InlineData("gallery crop", "images/missing.png", "Texture does not exist.")]
 	public void NoImageReachesAViewOnACancelATinyImageOrAMissingFile(string command, string file, string message)
 	{
 		string[] lines = Run(command, file);

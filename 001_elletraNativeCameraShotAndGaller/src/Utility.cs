@@ -6,7 +6,8 @@ namespace elletra.NativeCameraShotAndGallery
     public class Utility {
 
         /// <summary>
-        /// Returns null when reading fails with an IO or isolated storage error.
+        /// Returns null when reading fails with an IO or isolated storage error, or when the bytes
+        /// are not an image.
         /// </summary>
         public static Texture2D LoadImageByPath(string filePath){
             Texture2D texture = null;
@@ -14,7 +15,9 @@ namespace elletra.NativeCameraShotAndGallery
                 // The size 0x0 is a placeholder; LoadImage resizes the texture to the decoded
                 // image.
                 texture = new Texture2D(0,0);
-                texture.LoadImage(LoadBytes(filePath));
+                if (!texture.LoadImage(LoadBytes(filePath))) {
+                    texture = null;
+                }
             }
             catch (IOException e) {
                 Debug.Log(e);
@@ -31,14 +34,14 @@ namespace elletra.NativeCameraShotAndGallery
              BinaryReader binReader = null;
             byte[] bytes = null;
              try{
-                 FileStream fileStream = new FileStream(path, FileMode.Open);
+                 FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
                  binReader = new BinaryReader(fileStream);
                  // The cast to int limits reads to files under 2 GB.
                  bytes = binReader.ReadBytes((int)binReader.BaseStream.Length); 
              }catch (IOException ex){
-                     bytes = null;
+                     throw;
              }catch (System.IO.IsolatedStorage.IsolatedStorageException ex) {
-                     bytes = null;
+                     throw;
              }finally{
                      // Closing the reader also closes the underlying FileStream.
                      if(binReader != null){
