@@ -20,6 +20,7 @@ namespace elletra.NativeCameraShotAndGallery
 				// is renamed or inactive it returns null and GetComponent below throws.
 				var gameObject = GameObject.Find("CanvasImageLoad/ImageView");
 				var rawImage = gameObject.GetComponent<RawImage>();
+				DestroyObject(rawImage.texture);
 				rawImage.texture = tex;
 				Debug.Log(tex.name);
 			});
@@ -48,6 +49,7 @@ namespace elletra.NativeCameraShotAndGallery
 				// Cropped results go to their own view, separate from the uncropped ImageView.
 				var gameObject = GameObject.Find("Canvas/ImageFromGalleryWithCrop");
 				var rawImage = gameObject.GetComponent<RawImage>();
+				DestroyObject(rawImage.texture);
 				rawImage.texture = tex;
 			});
 			Debug.Log("Open Gallery Image with Crop");
@@ -71,6 +73,7 @@ namespace elletra.NativeCameraShotAndGallery
 
 				var gameObject = GameObject.Find("CanvasImageLoad/ImageView");
 				var rawImage = gameObject.GetComponent<RawImage>();
+				DestroyObject(rawImage.texture);
 				rawImage.texture = tex;
 			});
 
@@ -95,6 +98,7 @@ namespace elletra.NativeCameraShotAndGallery
 
 				var gameObject = GameObject.Find("Canvas/ImageFromCameraShotWithCrop");
 				var rawImage = gameObject.GetComponent<RawImage>();
+				DestroyObject(rawImage.texture);
 				rawImage.texture = tex;
 			});
 
