@@ -24,10 +24,10 @@ namespace elletra.NativeCameraShotAndGallery
         }
 
         public static void TakePhoto(Action<Texture2D> callback) {
-            // The check only logs; execution continues, and the AndroidJavaClass call below runs
-            // anyway.
+            // Only Android has the native camera; elsewhere nothing is launched.
             if(Application.platform != RuntimePlatform.Android){
                 Debug.LogError("Platfrom is not Android.");
+                return;
             }
 
             CallbackObject co = CallbackObject.CreateCallbackObject(
@@ -56,6 +56,7 @@ namespace elletra.NativeCameraShotAndGallery
         public static void TakePhotoWithCrop(Action<Texture2D> callback) {
             if(Application.platform != RuntimePlatform.Android){
                 Debug.LogError("Platfrom is not Android.");
+                return;
             }
 
             CallbackObject co = CallbackObject.CreateCallbackObject(

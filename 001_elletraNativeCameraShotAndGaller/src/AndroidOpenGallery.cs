@@ -22,9 +22,10 @@ namespace elletra.NativeCameraShotAndGallery
         }
 
         public static void OpenPhotoGallery(Action<Texture2D> callback) {
-            // The check only logs; the native call below still runs on other platforms.
+            // Only Android has the native gallery; elsewhere nothing is launched.
             if(Application.platform != RuntimePlatform.Android){
                 Debug.LogError("Platfrom is not Android.");
+                return;
             }
 
             CallbackObject co = CallbackObject.CreateCallbackObject(
@@ -50,6 +51,7 @@ namespace elletra.NativeCameraShotAndGallery
         public static void OpenPhotoGalleryWithCrop(Action<Texture2D> callback) {
             if(Application.platform != RuntimePlatform.Android){
                 Debug.LogError("Platfrom is not Android.");
+                return;
             }
 
             CallbackObject co = CallbackObject.CreateCallbackObject(
