@@ -13,10 +13,10 @@ public class pinchscale : MonoBehaviour
 		{
 			++i1;
 			// Only the second touch is used, so the baseline is taken when the second finger
-			// lands.
+			// lands, or on the first frame with two fingers if no baseline was taken yet.
 			if (i1 == 2)
 			{
-				if (touch.phase == TouchPhase.Began)
+				if (touch.phase == TouchPhase.Began || initialFingersDistance == 0)
 				{
 					initialFingersDistance = Vector2.Distance(Input.touches[0].position, Input.touches[1].position);
 					initialScale = transform.localScale;
