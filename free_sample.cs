@@ -17,21 +17,21 @@ public class addscriptscale : MonoBehaviour
 [Serializable]
 public class enablescale : MonoBehaviour
 {
-	private pinchscale myLight;
+	private pinchscale pinchScale;
 	public virtual void Start()
 	{
-		myLight = (pinchscale) GetComponent(typeof(pinchscale));
+		pinchScale = (pinchscale) GetComponent(typeof(pinchscale));
 	}
 	/// <summary>
 	/// pinchscale runs only while the pointer is held down on this object's collider.
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
-		myLight.enabled = true;
+		pinchScale.enabled = true;
 	}
 	public virtual void OnMouseUp()
 	{
-		myLight.enabled = false;
+		pinchScale.enabled = false;
 	}
 	public virtual void Main()
 	{
@@ -41,14 +41,14 @@ public class enablescale : MonoBehaviour
 [Serializable]
 public class escale : MonoBehaviour
 {
-	private enablescale myLight;
+	private enablescale enableScale;
 	public virtual void Start()
 	{
-		myLight = (enablescale) GetComponent(typeof(enablescale));
+		enableScale = (enablescale) GetComponent(typeof(enablescale));
 	}
 	public virtual void Button_Click()
 	{
-		myLight.enabled = true;
+		enableScale.enabled = true;
 	}
 	public virtual void Main()
 	{

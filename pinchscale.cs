@@ -8,13 +8,13 @@ public class pinchscale : MonoBehaviour
 	public Vector3 initialScale;
 	public virtual void Update()
 	{
-		var i1 = 0;
+		var touchNumber = 0;
 		foreach (var touch in Input.touches)
 		{
-			++i1;
+			++touchNumber;
 			// Only the second touch is used, so the baseline is taken when the second finger
 			// lands, or on the first frame with two fingers if no baseline was taken yet.
-			if (i1 == 2)
+			if (touchNumber == 2)
 			{
 				if (touch.phase == TouchPhase.Began || initialFingersDistance == 0)
 				{
