@@ -25,16 +25,16 @@ public class PinchZoom : MonoBehaviour
 			// Positive when the fingers close, so pinching in zooms out. Example: 200 px apart
 			// last frame, 180 now, diff 20, times 0.5 adds 10.
 			float deltaMagnitudeDiff = prevTouchDeltaMag - touchDeltaMag;
-			if (GetComponent<UnityEngine.Camera>().orthographic)
+			if (GetComponent<Camera>().orthographic)
 			{
-				GetComponent<UnityEngine.Camera>().orthographicSize = GetComponent<UnityEngine.Camera>().orthographicSize + deltaMagnitudeDiff * orthoZoomSpeed;
-				GetComponent<UnityEngine.Camera>().orthographicSize = Mathf.Max(GetComponent<UnityEngine.Camera>().orthographicSize, 0.1f);
+				GetComponent<Camera>().orthographicSize = GetComponent<Camera>().orthographicSize + deltaMagnitudeDiff * orthoZoomSpeed;
+				GetComponent<Camera>().orthographicSize = Mathf.Max(GetComponent<Camera>().orthographicSize, 0.1f);
 			}
 			else
 			{
-				GetComponent<UnityEngine.Camera>().fieldOfView = GetComponent<UnityEngine.Camera>().fieldOfView + deltaMagnitudeDiff * perspectiveZoomSpeed;
+				GetComponent<Camera>().fieldOfView = GetComponent<Camera>().fieldOfView + deltaMagnitudeDiff * perspectiveZoomSpeed;
 				// Keeps the field of view strictly between 0 and 180 degrees.
-				GetComponent<UnityEngine.Camera>().fieldOfView = Mathf.Clamp(GetComponent<UnityEngine.Camera>().fieldOfView, 0.1f, 179.9f);
+				GetComponent<Camera>().fieldOfView = Mathf.Clamp(GetComponent<Camera>().fieldOfView, 0.1f, 179.9f);
 			}
 		}
 	}
