@@ -1,4 +1,3 @@
-using elletra.NativeCameraShotAndGallery;
 using UnityEngine;
 using UnityEngine.UI;
 
